@@ -46,13 +46,14 @@ public class Machinescript : MonoBehaviour
 						Deurrechts.transform.Rotate (Vector3.back * Time.deltaTime * rotation);
 		}
 
-		// Past 91 degrees on the left door the doors count as open and stop.
+		// Past 91 degrees on the left door the doors count as open and stop; turned back past 0 it
+		// reads just under 360, and they count as closed.
 		if (Deurlinks.transform.rotation.eulerAngles.y > 91) {
 			doorsfullyopenend = true;
 			openingdoors = false;
 		}
 
-		if (Deurlinks.transform.rotation.eulerAngles.y < 0) {
+		if (Deurlinks.transform.rotation.eulerAngles.y > 180) {
 						doorsfullyopenend = false;
 			openingdoors = false;
 				}

@@ -72,6 +72,13 @@ namespace UnityEngine
 
 		public static Quaternion identity => new Quaternion (0, 0, 0, 1);
 
+		internal Quaternion normalized {
+			get {
+				float n = (float)Math.Sqrt (x * x + y * y + z * z + w * w);
+				return new Quaternion (x / n, y / n, z / n, w / n);
+			}
+		}
+
 		public static Quaternion operator * (Quaternion a, Quaternion b) => new Quaternion (
 			a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
 			a.w * b.y - a.x * b.z + a.y * b.w + a.z * b.x,

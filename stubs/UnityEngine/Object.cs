@@ -163,7 +163,7 @@ namespace UnityEngine
 		/// </summary>
 		public void Rotate (Vector3 eulerAngles)
 		{
-			rotation = rotation * Quaternion.Euler (eulerAngles);
+			rotation = (rotation * Quaternion.Euler (eulerAngles)).normalized;
 		}
 
 		public void Rotate (float xAngle, float yAngle, float zAngle)
