@@ -56,17 +56,13 @@ public class SceneScriptTests : World
 		StringWriter screen = new StringWriter ();
 		Console.SetOut (screen);
 		Scenes.Key ("b");
-		Engine.Step (frame);
 		Assert.All (lamps, lamp => Assert.False (lamp.enabled));
 		Assert.Contains ("Press B", screen.ToString ());
 		Scenes.Key ("b");
-		Engine.Step (frame);
 		Assert.All (lamps, lamp => Assert.True (lamp.enabled));
 		licht.Player.transform.position = new Vector3 (6, 0, 0);
-		Engine.Step (frame);
 		screen.GetStringBuilder ().Clear ();
 		Scenes.Key ("b");
-		Engine.Step (frame);
 		Assert.All (lamps, lamp => Assert.True (lamp.enabled));
 		Assert.DoesNotContain ("Press B", screen.ToString ());
 	}
