@@ -9,15 +9,21 @@ using Xunit;
 /// </summary>
 public class SceneScriptTests : World
 {
+	static Machinescript Machine (float playerDistance)
+	{
+		Machinescript machine = Add<Machinescript> ("Machine");
+		machine.Player = Add<Transform> ("Player", playerDistance).gameObject;
+		machine.Deurlinks = Add<Transform> ("Deurlinks").gameObject;
+		machine.Deurrechts = Add<Transform> ("Deurrechts").gameObject;
+		return machine;
+	}
+
 	[Theory]
 	[InlineData ("b")]
 	[InlineData ("joystickbutton1")]
 	public void MachineDoorsOpenCloseAndOpenAgain (string key)
 	{
-		Machinescript machine = Add<Machinescript> ("Machine");
-		machine.Player = Add<Transform> ("Player", 3).gameObject;
-		machine.Deurlinks = Add<Transform> ("Deurlinks").gameObject;
-		machine.Deurrechts = Add<Transform> ("Deurrechts").gameObject;
+		Machinescript machine = Machine (3);
 		machine.Deurlinks.transform.eulerAngles = machine.Deurrechts.transform.eulerAngles = new Vector3 (270, 0, 0);
 		foreach (bool open in new[] { true, false, true }) {
 			Scenes.Key (key);
@@ -32,10 +38,7 @@ public class SceneScriptTests : World
 	[Fact]
 	public void MachineIgnoresBFromSixUnits ()
 	{
-		Machinescript machine = Add<Machinescript> ("Machine");
-		machine.Player = Add<Transform> ("Player", 6).gameObject;
-		machine.Deurlinks = Add<Transform> ("Deurlinks").gameObject;
-		machine.Deurrechts = Add<Transform> ("Deurrechts").gameObject;
+		Machinescript machine = Machine (6);
 		Scenes.Key ("b");
 		Assert.False (machine.openingdoors);
 		Assert.Equal (new Vector3 (), machine.Deurlinks.transform.eulerAngles);
