@@ -45,10 +45,8 @@ public static class Scenes
 			return false;
 		gaze.SendMessage ("OnCollisionEnter", new Collision (target));
 		Engine.Step (frame, 240);
-		if (GameObject.Find ("Lookat") == gaze) {
+		if (GameObject.Find ("Lookat") == gaze)
 			gaze.SendMessage ("OnCollisionExit", new Collision (target));
-			gaze.SendMessage ("OnTriggerExit", target.GetComponent<Collider> ());
-		}
 		return true;
 	}
 

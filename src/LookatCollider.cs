@@ -73,8 +73,7 @@ public class LookatCollider : MonoBehaviour
 
 }
 	/// <summary>
-	/// The selection starts on collision but is cancelled in OnTriggerExit, so the collider setup
-	/// has to raise both.
+	/// The selection starts on collision and is cancelled when that collision ends.
 	/// </summary>
 	void OnCollisionEnter(Collision col) {
 		if (col.gameObject.name == "BCarshowroom") {
@@ -100,7 +99,7 @@ public class LookatCollider : MonoBehaviour
 		
 	}
 }
-	void OnTriggerExit (Collider other)
+	void OnCollisionExit (Collision other)
 	{ 
 		if (other.gameObject.name == "BFactory") {
 			WichSelected = 0f;

@@ -64,7 +64,7 @@ public class playergun : MonoBehaviour
 				}
 		}
 
-			if(Input.GetButtonDown ("joystickbutton0") && DistancetoPickup < 1.7f)
+			if(Input.GetButton ("joystickbutton0") && DistancetoPickup < 1.7f)
 			
 			{
 				if(!isObjectHeld)
@@ -81,7 +81,7 @@ public class playergun : MonoBehaviour
 				}
 			}
 			
-			if(Input.GetButtonUp ("joystickbutton0") && isObjectHeld==true && DistancetoPickup < 1.7f)
+			if(Input.GetButtonUp ("joystickbutton0") && isObjectHeld==true)
 			
 			{
 				//releasing the button drops the held object,
@@ -90,7 +90,7 @@ public class playergun : MonoBehaviour
 				objectHeld.rigidbody.useGravity=true;
 			}
 
-		if(Input.GetKeyUp(KeyCode.E) && isObjectHeld==true && DistancetoPickup < 1.7f)
+		if(Input.GetKeyUp(KeyCode.E) && isObjectHeld==true)
 			
 		{
 			//releasing the key drops the held object,
@@ -121,6 +121,7 @@ public class playergun : MonoBehaviour
 						//using a built in function which takes 'true' or 'false'
 						//as a variable in order to disable gravity or colliders of 
 						//the gameObject,in this case we're disabling gravity
+						break;
 				}
 				}
 		}

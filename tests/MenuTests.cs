@@ -36,7 +36,7 @@ public class MenuTests : World
 		gaze.SendMessage ("OnCollisionEnter", new Collision (button));
 		Engine.Step (frame, 120);
 		Assert.Equal (new Vector3 (0.5f, 0.5f, 0.5f), button.transform.localScale);
-		gaze.SendMessage ("OnTriggerExit", button.GetComponent<Collider> ());
+		gaze.SendMessage ("OnCollisionExit", new Collision (button));
 		Engine.Step (frame, 120);
 		Assert.Equal (2.5f, gaze.GetComponent<LookatCollider> ().Selectedtimer);
 		Assert.Equal (new Vector3 (0.3880011f, 0.3880011f, 0.3880011f), button.transform.localScale);

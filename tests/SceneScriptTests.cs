@@ -78,22 +78,25 @@ public class SceneScriptTests : World
 		return body;
 	}
 
-	[Fact]
-	public void GunHoldsAVisibleObjectInFrontOfTheCameraWhileEIsHeld ()
+	[Theory]
+	[InlineData ("e")]
+	[InlineData ("joystickbutton0")]
+	public void GunHoldsTheFirstVisibleObjectInFrontOfTheCameraWhileHeld (string key)
 	{
 		playergun gun = Add<playergun> ("Player");
 		gun.pick = Add<Transform> ("Pick", 1).gameObject;
 		gun.playerCam = Add<Camera> ("Camera", 0, 1).gameObject;
-		Rigidbody hidden = Pickable (gun, "Hidden", false), crate = Pickable (gun, "Crate", true);
-		Engine.Press ("e");
+		Rigidbody hidden = Pickable (gun, "Hidden", false), crate = Pickable (gun, "Crate", true), box = Pickable (gun, "Box", true);
+		Engine.Press (key);
 		Engine.Step (frame, 60);
 		Assert.True (hidden.useGravity);
+		Assert.True (box.useGravity);
 		Assert.False (crate.useGravity);
 		Assert.True (Vector3.Distance (crate.transform.position, new Vector3 (0, 1, 1)) < 0.01f);
-		Engine.Release ("e");
+		gun.pick.transform.position = new Vector3 (5, 0, 0);
+		Engine.Release (key);
 		Engine.Step (frame);
 		Assert.True (crate.useGravity);
-		gun.pick.transform.position = new Vector3 (5, 0, 0);
 		gun.pickupbool = true;
 		Engine.Step (frame);
 		Assert.False (crate.useGravity);

@@ -22,6 +22,7 @@ namespace UnityEngine
 		public static bool GetKeyDown (KeyCode key) => GetKeyDown (Name (key));
 		public static bool GetKey (KeyCode key) => Engine.held.Contains (Name (key));
 		public static bool GetKeyUp (KeyCode key) => Engine.up.Contains (Name (key));
+		public static bool GetButton (string buttonName) => Engine.held.Contains (buttonName);
 		public static bool GetButtonDown (string buttonName) => GetKeyDown (buttonName);
 		public static bool GetButtonUp (string buttonName) => Engine.up.Contains (buttonName);
 		public static bool GetMouseButton (int button) => Engine.held.Contains ("mouse " + button);
