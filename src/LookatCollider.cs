@@ -49,23 +49,23 @@ public class LookatCollider : MonoBehaviour
 		// to the chosen level.
 		if (Selectedtimer < 0) {
 			if (WichSelected == 1){
-				GameObject LookatScript = GameObject.Find ("BacktoMainscreen");
-					LookatScript.GetComponent<Menuscript> ().level2 ();
+				GameObject Menu = GameObject.Find ("BacktoMainscreen");
+					Menu.GetComponent<Menuscript> ().level2 ();
 				Application.LoadLevel (3);
 			}
 			if (WichSelected == 2){
-				GameObject LookatScript = GameObject.Find ("BacktoMainscreen");
-					LookatScript.GetComponent<Menuscript> ().level3 ();
+				GameObject Menu = GameObject.Find ("BacktoMainscreen");
+					Menu.GetComponent<Menuscript> ().level3 ();
 					Application.LoadLevel (3);
 				}
 			if (WichSelected == 3){
-				GameObject LookatScript = GameObject.Find ("BacktoMainscreen");
-				LookatScript.GetComponent<Menuscript> ().level4 ();
+				GameObject Menu = GameObject.Find ("BacktoMainscreen");
+				Menu.GetComponent<Menuscript> ().level4 ();
 					Application.LoadLevel (3);
 			}
 			if (WichSelected == 4){
-				GameObject LookatScript = GameObject.Find ("BacktoMainscreen");
-				LookatScript.GetComponent<Menuscript> ().level5 ();
+				GameObject Menu = GameObject.Find ("BacktoMainscreen");
+				Menu.GetComponent<Menuscript> ().level5 ();
 					Application.LoadLevel (3);
 		}
 

@@ -28,7 +28,7 @@ public class Playerscript : MonoBehaviour
 	
 	}
 
-	void Greet(){
+	void SelectTarget(){
 				switch (wichtarget) {
 				case 9:
 						target = waypoint4;
@@ -75,18 +75,18 @@ public class Playerscript : MonoBehaviour
 	// Update is called once per frame
 	void Update () {
 		if (Application.loadedLevel == 2) {
-						Greet ();
+						SelectTarget ();
 						float step = speed * Time.deltaTime;
 						transform.position = Vector3.MoveTowards (transform.position, target.position, step);
 				}
 		if (Application.loadedLevel == 5) {
-						Greet ();
+						SelectTarget ();
 						float step = speed * Time.deltaTime;
 						transform.position = Vector3.MoveTowards (transform.position, target.position, step);
 				}
 		// Scene 4 uses speedforHazzard, 20 units per second instead of 3.
 		if (Application.loadedLevel == 4) {
-						Greet ();
+						SelectTarget ();
 						float step = speedforHazzard * Time.deltaTime;
 						transform.position = Vector3.MoveTowards (transform.position, target.position, step);
 				}
