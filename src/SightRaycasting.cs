@@ -31,8 +31,7 @@ public class SightRaycasting : MonoBehaviour {
 				Screen.autorotateToPortraitUpsideDown = false;
 				Screen.autorotateToLandscapeRight = false;
 				Screen.autorotateToLandscapeLeft = true; 
-				// -1 keeps the screen from sleeping.
-				Screen.sleepTimeout = -1; 
+				Screen.sleepTimeout = SleepTimeout.NeverSleep; 
 				
 		} 
  
@@ -60,7 +59,6 @@ public class SightRaycasting : MonoBehaviour {
 				
 				hitTestObj.transform.position = new Vector3(transform.position.x, hitTestObj.transform.position.y, transform.position.z);  
 				hitTestObj.transform.rotation = new Quaternion(Quaternion.identity.x, 0, Quaternion.identity.z, 1); 
-				float moveSpeed = 2;  
 				// Walks at 3 units per second at the starting height while hitTimes is 1.
 				if(hitTimes == 1){ 
 						transform.position = new Vector3(transform.position.x, yPos, transform.position.z); 

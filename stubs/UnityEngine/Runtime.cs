@@ -81,6 +81,14 @@ namespace UnityEngine
 	}
 
 	/// <summary>
+	/// Values for Screen.sleepTimeout.
+	/// </summary>
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+	}
+
+	/// <summary>
 	/// Casts against the objects that have a Collider, each taken as a point at its position.
 	/// </summary>
 	public static class Physics
