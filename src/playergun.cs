@@ -133,9 +133,9 @@ public class playergun : MonoBehaviour
 			playerAim = playerCam.camera.ViewportPointToRay (new Vector3 (0.5f, 0.5f, 0));
 			// The hold point is 1 unit along the camera centre ray; a gain of 10 closes the gap
 			// quickly, e.g. 0.5 units off gives 5 units per second.
-			Vector3 playerpos = playerCam.transform.position + playerAim.direction * 1f;
+			Vector3 holdpoint = playerCam.transform.position + playerAim.direction * 1f;
 				
-			objectHeld.rigidbody.velocity = (playerpos - objectHeld.transform.position)*10f;
+			objectHeld.rigidbody.velocity = (holdpoint - objectHeld.transform.position)*10f;
                 //moving the pickable object towards a point in front of the camera
 		}
 }
